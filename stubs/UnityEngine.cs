@@ -20,7 +20,7 @@ namespace UnityEngine {
 		public static T[] FindObjectsOfType<T> () { return Live ().OfType<T> ().ToArray (); }
 
 		static IEnumerable<Component> Live () {
-			return GameObject.scene.Where (g => g.activeSelf).SelectMany (g => g.components).ToList ();
+			return GameObject.scene.Where (g => g.activeSelf).SelectMany (g => g.components);
 		}
 
 		// Clones the object with its components; fields that point at the original or its components
