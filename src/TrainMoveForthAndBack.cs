@@ -27,17 +27,20 @@ public class TrainMoveForthAndBack : MonoBehaviour {
 		if (currentWaypoint < waypoint.Length) {
 			Vector3 wpPos = waypoint[currentWaypoint].position;
 			wpPos.y = transform.position.y;	//just to avoid snake movement on path
-			// Within 1 unit, snap onto the waypoint and target the next one.
+			// Within 1 unit, snap onto the waypoint and aim at the next one (the first after the last).
 			if ((wpPos - transform.position).magnitude < 1f) {
 				transform.position = wpPos;
 				currentWaypoint++;
+				Vector3 nextPos = waypoint[currentWaypoint % waypoint.Length].position;
+				nextPos.y = wpPos.y;
+				transform.LookAt(nextPos);
 			} else {
-				// Turn only while playerDistance is under 15; otherwise keep the current heading.
+				// Turn only while playerDistance is under 15; otherwise keep the heading set at the last waypoint.
 				if(IsPlayerInRegion(15.0f))
 				{
 					transform.LookAt(wpPos);
 				}
-				transform.Translate(Vector3.forward * speed * Time.smoothDeltaTime);
+				transform.Translate(Vector3.forward * speed * Time.deltaTime);
 			}
 		} else if (loop == true) {
 			// Past the last waypoint, restart at the first; no movement this frame.

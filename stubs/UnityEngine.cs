@@ -153,7 +153,6 @@ namespace UnityEngine {
 
 	public static class Time {
 		public static float deltaTime { get { return 0.02f; } }	// the fixed step
-		public static float smoothDeltaTime { get { return deltaTime; } }
 	}
 
 	public class WaitForSeconds {

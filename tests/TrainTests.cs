@@ -64,6 +64,12 @@ public class TrainTests : SceneTest {
 		Player.position = new Vector3 (0, 0, 5);
 		PlayerLoop.RunFrames (1);
 		Assert.Equal ("(1.0, 0.0, -0.0)", Scene.aiTrain.transform.forward.ToString ());
+
+		Player.position = new Vector3 (1000, 0, 0);
+		Scene.aiTrain.currentWaypoint = 1;
+		Scene.aiTrain.transform.position = new Vector3 (10, 0, 9.5f);
+		PlayerLoop.RunFrames (1);
+		Assert.Equal ("(-1.0, 0.0, 0.0)", Scene.aiTrain.transform.forward.ToString ());
 	}
 
 	[Fact]
