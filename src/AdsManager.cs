@@ -138,7 +138,7 @@ public class AdsManager : MonoBehaviour {
 		if(PlayGSHandler.Instance){
 			// Submits the stored running total, not gCoins; for example a stored total of 50 plus
 			// gCoins 20 submits 70.
-			PlayGSHandler.Instance.SubmitScore(long.Parse(PlayerPrefs.GetInt("totalCoinsLDB").ToString()));
+			PlayGSHandler.Instance.SubmitScore(PlayerPrefs.GetInt("totalCoinsLDB"));
 		}
 	}
 
