@@ -164,17 +164,17 @@ public class AdsManager : MonoBehaviour {
 		}
 	}
 
-	public void RequestToShowAds(ADS_STATE _asdState, float delay){
-		StartCoroutine(ieRequestToShowAds(_asdState, delay));
+	public void RequestToShowAds(ADS_STATE _adsState, float delay){
+		StartCoroutine(ieRequestToShowAds(_adsState, delay));
 	}
 
 	/// <summary>
 	/// Runs on this MonoBehaviour, so it stops if the object is disabled or destroyed before delay
 	/// passes.
 	/// </summary>
-	IEnumerator ieRequestToShowAds(ADS_STATE _asdState, float delay){
+	IEnumerator ieRequestToShowAds(ADS_STATE _adsState, float delay){
 		yield return new WaitForSeconds(delay);
-		switch(_asdState){
+		switch(_adsState){
 		case ADS_STATE.LEVEL_COMPLETE:
 			
 			if(gameConfigs.mee){
